@@ -231,7 +231,7 @@ public class GameStateManagr : MonoBehaviour {
 			gameDataRef.currentRow = 0; // Initial row mapping
 			gameDataRef.currentColumn = 3; // Initial column mapping
 			levelsRef.initPlayerStateInfo();
-			dragScript.isDragLocked = true;
+			storyDragScript.isDragLocked = true;
 			mainCamera.transform.position = new Vector3(-6.79f, -0.1807375f, mainCamera.transform.position.z);
 			gameDataRef.cartSprite.gameObject.GetComponent<Pathing> ().startCartMovement ();
 
@@ -720,6 +720,7 @@ public class GameStateManagr : MonoBehaviour {
 		// Enables the heart animation together with the play animation started by playClicked.
 		livesSprite.GetComponent<heartMovementScript> ().enabled=true;
 		managerInstance.gameDataRef.shareBoardSprite.transform.position = new Vector3 (1.495079f, 3.44f, managerInstance.gameDataRef.shareBoardSprite.transform.position.z);
+		gameOverScreen.transform.position = new Vector3 (gameOverScreen.transform.position.x, 3.44f, gameOverScreen.transform.position.z);
 	}
 
 	

@@ -15,6 +15,13 @@ public class LivesAndTimerScript : MonoBehaviour
     public void updateGameStats()
     {
         gameStats = GameStateManagr.managerInstance.statsManager.fetchGameStats();
+        showLives();
+    }
+
+    void showLives()
+    {
+        currentLives = gameStats.PlayerLives;
+        livesText.text = currentLives.ToString();
     }
 
     // Use this for initialization
@@ -23,11 +30,46 @@ public class LivesAndTimerScript : MonoBehaviour
         initialTime = Time.time + timeInterval;
 
         gameStats = GameStateManagr.managerInstance.statsManager.fetchGameStats();
+        showLives();
     }
 
     // Update is called once per frame
     void Update()
     {
+        if (Time.time < initialTime)
+        {
+            return;
+        }
+        initialTime += timeInterval;
+        if (currentLives >= totalLives)
+        {
+            return;
+        }
+        // targetDateTime is the second of the day at which every life is back, one life each
+        // 1800 s before it; past midnight the clock starts again at 0.
+        double nowTime = System.DateTime.Now.Hour * 3600 + System.DateTime.Now.Minute * 60 + System.DateTime.Now.Second;
+        double timeLeft = gameStats.targetDateTime - nowTime;
+        if (timeLeft > totalLives * 1800)
+        {
+            timeLeft -= 24 * 3600;
+        }
+        int missingLives = Mathf.CeilToInt((float)(timeLeft / 1800));
+        int livesBack = System.Math.Min(totalLives, totalLives - missingLives);
+        if (livesBack > currentLives)
+        {
+            gameStats.PlayerLives = livesBack;
+            GameStateManagr.managerInstance.statsManager.saveLives(gameStats);
+            showLives();
+        }
+        if (currentLives >= totalLives)
+        {
+            return;
+        }
+        int secondsLeft = (int)(timeLeft - (missingLives - 1) * 1800);
+        string nextLife = (secondsLeft / 60) + ":" + (secondsLeft % 60).ToString("00");
+        livesBoardTimerText.text = nextLife;
+        livesTimerText.text = nextLife;
+        livesBoardOnMapTimerText.text = nextLife;
     }
 
     void onLivesClicked()

@@ -100,7 +100,7 @@ public class scoreBoardAnim : MonoBehaviour
                 }
                 else
                 {
-                    dragScript.isDragLocked = false;
+                    storyDragScript.isDragLocked = false;
                 }
 
             }

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Assets.scripts.Interface;
-using Assets.scripts.States.mainmenu;
-using Assets.scripts.Dto;
 
 namespace Assets.scripts.States
 {
@@ -76,7 +74,7 @@ namespace Assets.scripts.States
 				gameStatsDto.targetDateTime = nowTime+(5-lives)*1800;
 				gameStatsDto.PlayerLives = lives;
 				GameStateManagr.managerInstance.statsManager.saveLives(gameStatsDto);
-				GameStateManagr.managerInstance.livesSprite.GetComponent<livesRevivalScript>().updateGameStats();
+				GameStateManagr.managerInstance.livesSprite.GetComponent<LivesAndTimerScript>().updateGameStats();
 			}
 		}
 		

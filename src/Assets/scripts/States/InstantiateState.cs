@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using Assets.scripts.Interface;
 using Assets.scripts.States.tutorialScript;
-using Assets.scripts.States.mainmenu;
-using Assets.scripts.common;
 
 namespace Assets.scripts.States
 {

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Assets.scripts.Interface;
-using Assets.scripts.States.mainmenu;
-using Assets.scripts.common;
 
 namespace Assets.scripts.States
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Assets.scripts.Interface;
-using Assets.scripts.States.mainmenu;
 
 namespace Assets.scripts.States
 {

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Assets.scripts.Interface;
-using Assets.scripts.DTO;
 using Assets.scripts.GameStatsScripts;
-using Assets.scripts.Dao;
 using Assets.scripts.States;
 using Assets.scripts.States.tutorialScript;
 

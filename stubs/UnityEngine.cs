@@ -227,10 +227,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the method of that name, private ones too, on every script of this object.
+        /// Calls the method of that name, private ones too, on every script of an active object.
         /// </summary>
         public void SendMessage(string methodName)
         {
+            if (!active)
+            {
+                return;
+            }
             bool received = false;
             foreach (Component part in components.ToList())
             {

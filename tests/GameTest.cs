@@ -200,4 +200,37 @@ public abstract class GameTest : IDisposable
     {
         Program.Swipe(direction);
     }
+
+    /// <summary>
+    /// Runs frames until one of these states is active.
+    /// </summary>
+    protected void RunUntil(params string[] states)
+    {
+        for (int frame = 0; frame < 90 && !states.Contains(State); frame++)
+        {
+            Engine.Step(Program.FrameStep);
+        }
+    }
+
+    /// <summary>
+    /// A letter has landed at that cell: words are found and cleared, and play stops before the
+    /// next letter falls.
+    /// </summary>
+    protected void Land(int row, int column)
+    {
+        data.currentRow = row;
+        data.currentColumn = column;
+        Switch(new Assets.scripts.States.WordFindingState(game));
+        RunUntil("InstantiateState", "LevelCompleteState");
+        game.SwitchState(null);
+    }
+
+    /// <summary>
+    /// An empty board and score, with no letter falling.
+    /// </summary>
+    protected void Clear()
+    {
+        game.SwitchState(null);
+        game.destroyAll();
+    }
 }

@@ -303,7 +303,7 @@ namespace Assets.scripts.GameStatsScripts
             {                
                 LevelsDto levelsObj = new LevelsDto(1, 0, false, highScoresList);
                 levelsList.Add(levelsObj);
-                GameStatsDto gameData = new GameStatsDto(1, string.Empty, string.Empty, string.Empty, false, false, false, false, new AchievementStats(), levelsList, 5, 0d, 0, 0, 0, 0, 0);
+                GameStatsDto gameData = new GameStatsDto(1, string.Empty, string.Empty, string.Empty, false, false, false, false, new AchievementStats(), new List<LevelsDto>(levelsList), 5, 0d, 0, 0, 0, 0, 0);
                 fileInstance.InserToFile(gameData);
             }
             catch (IOException ioEx)

@@ -281,11 +281,18 @@ public class JobTests : GameTest
         Wait(0.1f);
         Assert.False(particles.activeSelf);
 
-        Transform story = Engine.SceneObjects.First(o => o.name == "storyScreen").transform;
+        GameObject story = Engine.SceneObjects.First(o => o.name == "storyScreen");
+        float y = story.transform.position.y;
+        Input.mousePosition = new Vector3(240f, 300f, 0f);
+        story.SendMessage("OnMouseDown");
+        Input.mousePosition = new Vector3(240f, 200f, 0f);
+        story.SendMessage("OnMouseDrag");
+        Wait(0.2f);
+        Assert.True(story.transform.position.y > y);
         Click("levelOne", "onLevelClicked");
-        float y = story.position.y;
+        y = story.transform.position.y;
         Wait(0.5f);
-        Assert.Equal(y, story.position.y);
+        Assert.Equal(y, story.transform.position.y);
     }
 
     [Fact]

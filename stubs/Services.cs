@@ -24,12 +24,9 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        public static PlayGamesPlatform Instance { get; private set; }
-
         public static PlayGamesPlatform Activate()
         {
-            Instance = new PlayGamesPlatform();
-            return Instance;
+            return new PlayGamesPlatform();
         }
     }
 }

@@ -129,10 +129,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public readonly Transform transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }
@@ -275,11 +271,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : class
         {
             return gameObject.GetComponentInChildren<T>();
-        }
-
-        public void SendMessage(string methodName)
-        {
-            gameObject.SendMessage(methodName);
         }
     }
 
@@ -495,10 +486,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0f)
-        {
-        }
-
         public static Vector3 operator +(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -594,10 +581,6 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public Color(float r, float g, float b) : this(r, g, b, 1f)
-        {
-        }
-
         public static Color white
         {
             get { return new Color(1f, 1f, 1f, 1f); }
@@ -648,11 +631,6 @@ namespace UnityEngine
         {
             return max <= min ? min : generator.Next(min, max);
         }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)generator.NextDouble() * (max - min);
-        }
     }
 
     public static class Time
@@ -673,7 +651,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }

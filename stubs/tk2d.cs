@@ -46,11 +46,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
     public tk2dSpriteAnimation Library;
     public tk2dSpriteAnimationClip CurrentClip;
 
-    public bool Playing
-    {
-        get { return CurrentClip != null; }
-    }
-
     public void Play(tk2dSpriteAnimationClip clip)
     {
         CurrentClip = clip;

@@ -202,6 +202,23 @@ public abstract class GameTest : IDisposable
     }
 
     /// <summary>
+    /// Drops the falling letter where it is, then swipes the next one, that letter, into the
+    /// column (from column 3) and down.
+    /// </summary>
+    protected void Drop(string letter, int column)
+    {
+        Next(letter);
+        Swipe("down");
+        Wait(1f);
+        for (int moves = Math.Abs(column - 3); moves > 0; moves--)
+        {
+            Swipe(column < 3 ? "left" : "right");
+        }
+        Swipe("down");
+        Wait(1f);
+    }
+
+    /// <summary>
     /// Runs frames until one of these states is active.
     /// </summary>
     protected void RunUntil(params string[] states)

@@ -100,12 +100,7 @@ public class JobTests : GameTest
     {
         Play(2);
         Lay("ca", "d");
-        Next("t");
-        Swipe("down");
-        Wait(1f);
-        Swipe("left");
-        Swipe("down");
-        Wait(1f);
+        Drop("t", 2);
         Assert.Equal("d..", Row(9).Substring(0, 3));
         Assert.Equal("180", data.scoreText.text);
         Assert.Equal("cat, +180pts", data.scorePopupText.text);
@@ -116,15 +111,11 @@ public class JobTests : GameTest
     [Fact]
     public void AMetGoalEndsTheLevel()
     {
-        Play(1);
-        data.scoreText.text = "1400";
-        Lay("ca");
-        Next("t");
-        Swipe("down");
-        Wait(1f);
-        Swipe("left");
-        Swipe("down");
-        Wait(1f);
+        Play(19);
+        Assert.Equal("1", game.TextLetterCount.text);
+        Lay(".orq");
+        Drop("x", 0);
+        Assert.Equal("0", game.TextLetterCount.text);
         Assert.Equal("LevelCompleteState", State);
     }
 
@@ -134,12 +125,8 @@ public class JobTests : GameTest
         Play(1);
         data.scoreText.text = "1400";
         Lay("ca");
-        Next("t");
-        Swipe("down");
+        Drop("t", 2);
         Wait(1f);
-        Swipe("left");
-        Swipe("down");
-        Wait(2f);
         Assert.Equal(2, Saved().PlayerLevelId);
         Assert.Contains(Saved().Levels, l => l.LevelId == 1 && l.LevelScore == 1580 && l.IsLevelCompleted);
         Assert.Equal(SpriteConst.levelTwoSpriteId, Button(2).GetComponent<tk2dSprite>().spriteId);

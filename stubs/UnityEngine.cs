@@ -257,20 +257,9 @@ namespace UnityEngine
             get { return gameObject.transform; }
         }
 
-        public string tag
-        {
-            get { return gameObject.tag; }
-            set { gameObject.tag = value; }
-        }
-
         public T GetComponent<T>() where T : class
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public T GetComponentInChildren<T>() where T : class
-        {
-            return gameObject.GetComponentInChildren<T>();
         }
     }
 

@@ -1,6 +1,7 @@
 // The engine's part for a player at a terminal: builds the scene, runs frames at a fixed step of
 // 1/30 s and hands in the player's taps and swipes, read as commands from standard input:
-//   wait SECONDS | click OBJECT METHOD | tap ROW COL | swipe left|right|down | seed N | show
+//   wait SECONDS | click OBJECT METHOD | tap ROW COL | swipe left|right|down | drag OBJECT FROM_Y TO_Y
+//   | seed N | show
 // The save goes to the folder named on the command line.
 using System;
 using System.IO;
@@ -64,6 +65,14 @@ public static class Program
             case "swipe":
                 Swipe(words[1]);
                 return string.Empty;
+            case "drag":
+                GameObject pressed = Engine.SceneObjects.FirstOrDefault(o => o.name == words[1] && o.activeSelf);
+                if (pressed == null)
+                {
+                    return "no object " + words[1] + "\n";
+                }
+                Drag(pressed, float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture), float.Parse(words[3], System.Globalization.CultureInfo.InvariantCulture));
+                return string.Empty;
             case "seed":
                 UnityEngine.Random.InitState(int.Parse(words[1]));
                 return string.Empty;
@@ -104,6 +113,20 @@ public static class Program
         Input.touches = new[] { new Touch { position = end, phase = TouchPhase.Ended } };
         Engine.Step(FrameStep);
         Input.touches = new Touch[0];
+    }
+
+    /// <summary>
+    /// The pointer pressed on the object at screen (240, fromY) on one frame, moved to (240, toY)
+    /// on the next.
+    /// </summary>
+    public static void Drag(GameObject pressed, float fromY, float toY)
+    {
+        Input.mousePosition = new Vector3(240f, fromY, 0f);
+        pressed.SendMessage("OnMouseDown");
+        Engine.Step(FrameStep);
+        Input.mousePosition = new Vector3(240f, toY, 0f);
+        pressed.SendMessage("OnMouseDrag");
+        Engine.Step(FrameStep);
     }
 
     public static string Show(GameStateManagr game)

@@ -270,10 +270,7 @@ public class JobTests : GameTest
 
         GameObject story = Engine.SceneObjects.First(o => o.name == "storyScreen");
         float y = story.transform.position.y;
-        Input.mousePosition = new Vector3(240f, 300f, 0f);
-        story.SendMessage("OnMouseDown");
-        Input.mousePosition = new Vector3(240f, 200f, 0f);
-        story.SendMessage("OnMouseDrag");
+        Assert.Equal(string.Empty, Program.Run(game, new[] { "drag", "storyScreen", "300", "200" }));
         Wait(0.2f);
         Assert.True(story.transform.position.y > y);
         Click("levelOne", "onLevelClicked");

@@ -414,25 +414,25 @@ public class GameStateManagr : MonoBehaviour {
 		gameDataRef.gridArray[7,3] = true;
 		
 		currentLettersInstance = Instantiate (four.letterGameObject, letterABelow, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [2, 3] = new GameData.letter {score = four.score, name = four.name, letterGameObject = currentLettersInstance};
-		gameDataRef.gridArray[2,3] = true;
-		
-		currentLettersInstance = Instantiate (verticalPill.letterGameObject, letterACenter, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [6, 3] = new GameData.letter {score = verticalPill.score, name = verticalPill.name, letterGameObject = currentLettersInstance};
-		
+		gameDataRef.lettersArray [6, 3] = new GameData.letter {score = four.score, name = four.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[6,3] = true;
 		
-		currentLettersInstance = Instantiate (fivtyFlt.letterGameObject, letterATop, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [5, 3] = new GameData.letter {score = fivtyFlt.score, name = fivtyFlt.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (verticalPill.letterGameObject, letterACenter, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [5, 3] = new GameData.letter {score = verticalPill.score, name = verticalPill.name, letterGameObject = currentLettersInstance};
+		
 		gameDataRef.gridArray[5,3] = true;
 		
-		currentLettersInstance = Instantiate (sixtyThd.letterGameObject, letterAAbove, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [4, 3] = new GameData.letter {score = sixtyThd.score, name = sixtyThd.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (fivtyFlt.letterGameObject, letterATop, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [4, 3] = new GameData.letter {score = fivtyFlt.score, name = fivtyFlt.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[4,3] = true;
 		
-		currentLettersInstance = Instantiate (sevtyNinth.letterGameObject, letterATopTop, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [3, 3] = new GameData.letter {score = sevtyNinth.score, name = sevtyNinth.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (sixtyThd.letterGameObject, letterAAbove, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [3, 3] = new GameData.letter {score = sixtyThd.score, name = sixtyThd.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[3,3] = true;
+		
+		currentLettersInstance = Instantiate (sevtyNinth.letterGameObject, letterATopTop, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [2, 3] = new GameData.letter {score = sevtyNinth.score, name = sevtyNinth.name, letterGameObject = currentLettersInstance};
+		gameDataRef.gridArray[2,3] = true;
 		
 		
 		
@@ -539,7 +539,7 @@ public class GameStateManagr : MonoBehaviour {
 		
 		
 		//setting letter x at 0,2
-		currentLettersInstance = Instantiate (three.letterGameObject, letterBesideBesideG, Quaternion.identity) as GameObject;
+		currentLettersInstance = Instantiate (three.letterGameObject, letterOriginG, Quaternion.identity) as GameObject;
 		gameDataRef.lettersArray [0, 2] = new GameData.letter {score = three.score, name = three.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,2] = true;
 		
@@ -547,11 +547,11 @@ public class GameStateManagr : MonoBehaviour {
 		gameDataRef.lettersArray [1, 3] = new GameData.letter {score = bomb.score, name = bomb.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[1,3] = true;
 		
-		currentLettersInstance = Instantiate (four.letterGameObject, letterBelowG, Quaternion.identity) as GameObject;
+		currentLettersInstance = Instantiate (four.letterGameObject, letterBesideBesideG, Quaternion.identity) as GameObject;
 		gameDataRef.lettersArray [0, 4] = new GameData.letter {score = four.score, name = four.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,4] = true;
 		
-		currentLettersInstance = Instantiate (sevntyThd.letterGameObject, letterOriginG, Quaternion.identity) as GameObject;
+		currentLettersInstance = Instantiate (sevntyThd.letterGameObject, letterBelowG, Quaternion.identity) as GameObject;
 		gameDataRef.lettersArray [1, 2] = new GameData.letter {score = sevntyThd.score, name = sevntyThd.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[1,2] = true;
 		

@@ -453,6 +453,7 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		wordsInAMinute.Clear();
 		fiveLetterWords.Clear();
 		sixLetterWords.Clear();
+		sevenLetterWords.Clear();
 		tLetterWords.Clear();
 		bLetterWords.Clear();
 		oLetterWords.Clear();
@@ -1135,8 +1136,8 @@ public class LevelsAndRulesScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Target of 2 seven-letter words. sevenLetterWords is not in the clear list in
-	/// initPlayerStateInfo, so its count carries across levels.
+	/// Target of 2 seven-letter words. sevenLetterWords is cleared with the other tallies in
+	/// initPlayerStateInfo.
 	/// </summary>
 	public void levelFourtyCompletion() {
 		if(currentWord.Length == 7)

@@ -29,12 +29,14 @@ public class acheiveLetterCount : MonoBehaviour
 		}
 		else
 		{
-			// The copy is hidden, not destroyed.
+			// The copy is hidden and destroyed, so the next game-over makes a new one.
 			if(letterCount!=null)
 			{
 				if(letterCount.activeSelf)
 				{
 					letterCount.SetActive(false);
+					Destroy(letterCount);
+					letterCount = null;
 				}
 			}
 		}

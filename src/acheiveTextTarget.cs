@@ -16,17 +16,17 @@ public class acheiveTextTarget : MonoBehaviour
 		// Any game-over screen y other than 3.44 counts as shown.
 		if(GameStateManagr.managerInstance.gameOverScreen.transform.position.y != 3.44f)
 		{
-			if(acheiveText.activeSelf)
+			if(acheiveText.activeSelf && textTarget == null)
 			{
 					float x = transform.position.x;
 					float y = transform.position.y;
 					float z = transform.position.z;
-					// A new copy is made on each frame that the template is active.
+					// One copy is made while the template is active; the null check stops repeats.
 					textTarget = Instantiate (acheiveText) as GameObject;
 					textTarget.transform.position = new Vector3(x,y,z);
 					Debug.Log("textTarget is active: "+textTarget.activeSelf);
 			}
-			else
+			else if(!acheiveText.activeSelf)
 			{
 				if(textTarget!=null)
 				{
@@ -39,12 +39,14 @@ public class acheiveTextTarget : MonoBehaviour
 		}
 		else
 		{
-			// Back at 3.44, only the most recently made copy is hidden.
+			// Back at 3.44, the copy is hidden and destroyed, so the next game-over makes a new one.
 			if(textTarget!=null)
 			{
 				if(textTarget.activeSelf)
 				{
 					textTarget.SetActive(false);
+					Destroy(textTarget);
+					textTarget = null;
 				}
 			}
 		}

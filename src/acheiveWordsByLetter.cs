@@ -33,8 +33,9 @@ public class acheiveWordsByLetter : MonoBehaviour
 				if(wordsByLetter.activeSelf)
 				{
 					wordsByLetter.SetActive(false);
-					// Clearing the reference lets a fresh copy be made when the screen returns;
-					// the hidden one stays in the scene.
+					// Destroying the copy and clearing the reference lets a fresh copy be made when
+					// the screen returns.
+					Destroy(wordsByLetter);
 					wordsByLetter = null;
 				}
 			}

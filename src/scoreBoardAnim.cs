@@ -110,9 +110,8 @@ public class scoreBoardAnim : MonoBehaviour
     void onPlayClicked()
     {
         playClicked = true;
-        // Replaces the shared timer on every play click, so the level starts with a fresh
-        // timerScript.
-        GameStateManagr.managerInstance.gameDataRef.timer = new timerScript();
+        // Points the shared timer at the scene's timerScript on every play click.
+        GameStateManagr.managerInstance.gameDataRef.timer = GameStateManagr.managerInstance.TimerTargetObject.GetComponent<timerScript>();
     }
 
     void onCloseClicked()

@@ -27,8 +27,8 @@ public class storyArrowDownSprite : MonoBehaviour
 	void Update () 
 	{
 		difference = initialCamPos - cam.transform.position.y;	
-		// Rounding to three decimals makes tiny camera drift count as none, e.g. 0.0004 becomes 0
-		// and the bounds stay put.
+		// Rounding to three decimals makes tiny camera drift count as none for now, e.g. 0.0004
+		// becomes 0 and the bounds stay put until the drift adds up.
 		difference = System.Convert.ToSingle(System.Math.Round(difference,3));
 		if(difference>0.0f)
 		{
@@ -51,8 +51,8 @@ public class storyArrowDownSprite : MonoBehaviour
 		{
 			arrow.transform.position = new Vector3 (arrow.transform.position.x, arrow.transform.position.y, -5.631185f);
 		}
-		// Resets the baseline so the next frame measures only new camera movement.
-		initialCamPos = cam.position.y;
+		// Moves the baseline by the shift applied, so movement rounded away here still counts later.
+		initialCamPos -= difference;
 		if(reverse == false)
 		{
 			if(arrow.position.y< maxVal)

@@ -33,8 +33,8 @@ public class touchScript : MonoBehaviour {
 					particles.transform.position = new Vector3(particles.transform.position.x, particles.transform.position.y, -0.0f);
 				}
 			}
-			// Hiding on touch end happens at any camera position.
-			if(Input.GetTouch(0).phase == TouchPhase.Ended)
+			// Hiding on touch end or cancel happens at any camera position.
+			if(Input.GetTouch(0).phase == TouchPhase.Ended||Input.GetTouch(0).phase == TouchPhase.Canceled)
 			{
 				particles.SetActive(false);
 			}

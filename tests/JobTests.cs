@@ -152,8 +152,13 @@ public class JobTests : GameTest
         Assert.Equal(4, Saved().PlayerLives);
         Assert.True(Saved().targetDateTime > 0);
         Assert.True(game.gameOverScreen.transform.position.y <= 0.88f);
-        Assert.Contains(Engine.SceneObjects, o => o.name == "acheiveText(Clone)");
-        Assert.Contains(Engine.SceneObjects, o => o.name == "acheiveWords(Clone)");
+        Assert.Single(Engine.SceneObjects, o => o.name == "acheiveText(Clone)");
+        Assert.Single(Engine.SceneObjects, o => o.name == "acheiveLetter(Clone)");
+        Assert.Single(Engine.SceneObjects, o => o.name == "acheiveWords(Clone)");
+
+        Click("playGame", "onPlayClicked");
+        Wait(2f);
+        Assert.DoesNotContain(Engine.SceneObjects, o => o.name.StartsWith("acheive") && o.name.EndsWith("(Clone)"));
     }
 
     [Fact]
@@ -197,9 +202,10 @@ public class JobTests : GameTest
         Start();
         Choose(7);
         Assert.Equal("tutorialManagerState", State);
-        Assert.Equal("^", data.lettersArray[6, 3].name);
+        Assert.Equal("^", data.lettersArray[5, 3].name);
+        Assert.All(Enumerable.Range(2, 8), row => Assert.Equal(1.45f - row * 0.146f, data.lettersArray[row, 3].letterGameObject.transform.position.y, 0.01f));
         Wait(1f);
-        Program.Run(game, new[] { "tap", "6", "3" });
+        Program.Run(game, new[] { "tap", "5", "3" });
         Wait(1f);
         Assert.True(Stats.IsVerticalTutorialShowed);
         Assert.Equal("GuidingState", State);
@@ -210,6 +216,19 @@ public class JobTests : GameTest
         Wait(2f);
         Choose(7);
         Assert.Equal("GuidingState", State);
+
+        Prepare(16, tutorialsShown: false);
+        Start();
+        Choose(16);
+        for (int row = 0; row < 3; row++)
+        {
+            for (int column = 2; column < 5; column++)
+            {
+                Vector3 drawn = data.lettersArray[row, column].letterGameObject.transform.position;
+                Assert.Equal(0.36f + column * 0.37f, drawn.x, 0.01f);
+                Assert.Equal(data.lettersArray[row, 3].letterGameObject.transform.position.y, drawn.y, 0.01f);
+            }
+        }
     }
 
     [Fact]

@@ -46,6 +46,11 @@ public class RuleTests : GameTest
         Land(9, 2);
         Assert.Equal("dox....", Row(9));
         Assert.Equal("0", data.scoreText.text);
+
+        Clear();
+        Lay("*", "t", "a", "c");
+        Land(6, 0);
+        Assert.Equal(".........()", Column(0));
     }
 
     [Fact]
@@ -108,6 +113,7 @@ public class RuleTests : GameTest
         Assert.True(game.TimerTargetObject.activeSelf);
         Assert.Equal("0:00", game.timerText.text);
 
+        Assert.False(play(40, new[] { "pasting" }));
         Assert.True(play(40, new[] { "pasting", "leaning" }));
         Assert.Equal(1, rules.getLevelId());
     }
@@ -220,6 +226,23 @@ public class RuleTests : GameTest
         Assert.True(falling == null);
         Assert.Equal("..", Column(3).Substring(8));
         Assert.NotSame(falling, data.currentLetter);
+
+        Clear();
+        Switch(InstantiateState.getInstance(game));
+        falling = data.currentLetter;
+        row = data.currentRow;
+        Put(row, 1, "c");
+        Put(row, 2, "a");
+        Put(row, 4, "t");
+        for (int below = row; below < 9; below++)
+        {
+            Put(below, 6, "q");
+        }
+        Put(9, 6, "^");
+        Program.Run(game, new[] { "tap", "9", "6" });
+        Wait(0.6f);
+        Assert.Same(falling, data.currentLetter);
+        Assert.Equal("ca", Row(row).Substring(1, 2));
     }
 
     [Fact]

@@ -149,7 +149,7 @@ namespace Assets.scripts.States
                         continue;
                     }
 
-                    if (i == bombRow || i == stateManager.gameDataRef.currentRow)
+                    if (i == bombRow || i == stateManager.gameDataRef.currentRow && stateManager.gameDataRef.currentColumn == bombColumn)
                     {
                         stateManager.gameDataRef.isMovingBrickDestroyed = true;
                     }

@@ -133,7 +133,7 @@ namespace Assets.scripts.States
 						//verticle swipe
 						if(Mathf.Abs(end.x - startPos.x) < comfortZoneVerticalSwipe && swipeTime < maxSwipeTime && swipeDistance > minSwipeDistance && Mathf.Sign( end.y - startPos.y ) < 0){
 							//downward movement -> end - start.y is less than zero
-							timeToMoveObject = timeInterval;
+							timeToMoveObject = Time.time;
 							timeInterval = 0.05f;
 						}else if(Mathf.Abs(end.y - startPos.y) < comfortZoneHorizontalSwipe && swipeTime < maxSwipeTime && swipeDistance > minSwipeDistance && Mathf.Sign(end.x - startPos.x) < 0){
 							//left movement -> end - start.x is less than zero -> canMoveLeft is true--> currentRow+1 value is equal or less than the totalRows -> 

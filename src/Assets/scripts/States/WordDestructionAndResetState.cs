@@ -46,10 +46,11 @@ namespace Assets.scripts.States
             {
                 initialTime = Time.time + timeInterval;
             }
-            // initialTime is never set back to -1, so once the deadline has passed
-            // animationCompleted runs again on every later frame.
+            // initialTime goes back to -1 once the deadline has passed, so animationCompleted runs
+            // once for each animation.
             if (Time.time >= initialTime && initialTime != -1)
             {
+                initialTime = -1;
                 animationCompleted();
             }
             if (stateManager.gameDataRef.isAnimationRunning)
@@ -174,17 +175,17 @@ namespace Assets.scripts.States
                 if (stateManager.gameDataRef.lettersArray[rIndex, cIndex] == null)
                     continue;
 
-                if (!stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.name.Equals("<>") && !stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.Equals("^"))
+                if (!stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.name.Equals("<>") && !stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.name.Equals("^"))
                 {
                     tk2dSpriteAnimator sprite = stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.GetComponent<tk2dSpriteAnimator>();
                     tk2dSpriteAnimationClip[] anims = sprite.Library.clips;
                     sprite.Play(anims[0]);
                 }
                 sc += stateManager.gameDataRef.lettersArray[rIndex, cIndex].score;
-                if (!stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.name.Equals("<>") && !stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.Equals("^"))
+                if (!stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.name.Equals("<>") && !stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject.name.Equals("^"))
                 {
                     // Letters are destroyed 0.5 s later so the smoke clip started above can play
-                    // first; "<>" objects are removed at once.
+                    // first; "<>" and "^" objects are removed at once.
                     GameObject.Destroy(stateManager.gameDataRef.lettersArray[rIndex, cIndex].letterGameObject, 0.5f);
                 }
                 else
@@ -374,14 +375,10 @@ namespace Assets.scripts.States
             {
                 for (int j = 0; j <= stateManager.gameDataRef.totalColumnsCount; j++)
                 {
-                    // The cell of the piece under control is skipped while it still has empty
-                    // space below it, so a letter that is still falling cannot make a word. The
-                    // bound check on i + 1 keeps the bottom row inside the array.
-                    if (stateManager.gameDataRef.gridArray[i, j] && stateManager.gameDataRef.currentRow == i && stateManager.gameDataRef.currentColumn == j && i + 1 <= stateManager.gameDataRef.totalRowsCount && !stateManager.gameDataRef.gridArray[i + 1, j])
-                    {
-                        continue;
-                    }
-                    if (stateManager.gameDataRef.gridArray[i, j])
+                    // The cell of the piece under control counts as empty while it still has empty
+                    // space below it, so a letter that is still falling cannot make a word and
+                    // ends the run. The bound check on i + 1 keeps the bottom row inside the array.
+                    if (stateManager.gameDataRef.gridArray[i, j] && !(stateManager.gameDataRef.currentRow == i && stateManager.gameDataRef.currentColumn == j && i + 1 <= stateManager.gameDataRef.totalRowsCount && !stateManager.gameDataRef.gridArray[i + 1, j]))
                     {
                         if (startIndex == null)
                         {
@@ -391,7 +388,8 @@ namespace Assets.scripts.States
                                 columnIndex = j
                             };
                         }
-                        factor = factor + stateManager.gameDataRef.lettersArray[i, j].name;
+                        // One character a cell, so "()" and "<>" keep the string as long as the run.
+                        factor = factor + stateManager.gameDataRef.lettersArray[i, j].name[0];
                     }
                     else
                     {
@@ -490,7 +488,8 @@ namespace Assets.scripts.States
                                 columnIndex = j
                             };
                         }
-                        factor += stateManager.gameDataRef.lettersArray[i, j].name;
+                        // One character a cell, so "()" and "<>" keep the string as long as the run.
+                        factor += stateManager.gameDataRef.lettersArray[i, j].name[0];
                     }
                 }
             }

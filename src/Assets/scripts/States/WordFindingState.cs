@@ -74,13 +74,9 @@ namespace Assets.scripts.States
 				// Inclusive bound: totalColumnsCount is used as the last valid column index, not a
 				// count.
 				for(int j=0;j<=stateManager.gameDataRef.totalColumnsCount;j++){
-                    // Skips the landed cell while the cell below it is empty, so a letter still
-                    // falling is not read as part of a word.
-                    if (stateManager.gameDataRef.gridArray[i, j] && (stateManager.gameDataRef.currentRow == i && stateManager.gameDataRef.currentColumn == j && (i + 1 <= stateManager.gameDataRef.totalRowsCount) && (!stateManager.gameDataRef.gridArray[i + 1, j])))
-                    {
-                        continue;
-                    }
-					else if(stateManager.gameDataRef.gridArray[i,j] && (!stateManager.gameDataRef.lettersArray[i, j].name.Equals("^") && !stateManager.gameDataRef.lettersArray[i, j].name.Equals("()") && !stateManager.gameDataRef.lettersArray[i, j].name.Equals("<>"))){
+                    // The landed cell counts as empty while the cell below it is empty, so a letter
+                    // still falling is not read as part of a word and ends the run.
+					if(stateManager.gameDataRef.gridArray[i,j] && !(stateManager.gameDataRef.currentRow == i && stateManager.gameDataRef.currentColumn == j && (i + 1 <= stateManager.gameDataRef.totalRowsCount) && (!stateManager.gameDataRef.gridArray[i + 1, j])) && (!stateManager.gameDataRef.lettersArray[i, j].name.Equals("^") && !stateManager.gameDataRef.lettersArray[i, j].name.Equals("()") && !stateManager.gameDataRef.lettersArray[i, j].name.Equals("<>"))){
 						if(startIndex==null)
 							startIndex = new GameData.GridCell(){rowIndex=i,columnIndex=j};
 							
@@ -318,7 +314,8 @@ namespace Assets.scripts.States
                         if(startIndex==null)
                             startIndex = new GameData.GridCell(){rowIndex=i,columnIndex=j};
                         
-                        str+= stateManager.gameDataRef.lettersArray[i,j].name;
+                        // One character a cell, so "()" and "<>" keep the string as long as the run.
+                        str+= stateManager.gameDataRef.lettersArray[i,j].name[0];
                     }
 				}
 			}

@@ -612,7 +612,8 @@ public class tutorialManagerState : IStateBase
 
 	public void startSwipeVerticalAnim ()
 	{
-		moveLetterDown ();
+		if (Time.time >= animStartTime)
+			moveLetterDown ();
 	}
 	
 	/// <summary>

@@ -392,9 +392,9 @@ public class GameStateManagr : MonoBehaviour {
 		GameData.letter three = initNextLetterList("x");
 		GameData.letter four = initNextLetterList("j");
 		GameData.letter verticalPill = initNextLetterList("^");
-		GameData.letter fivtyFlt = initNextLetterList("m");
-		GameData.letter sixtyThd = initNextLetterList("l");
-		GameData.letter sevtyNinth = initNextLetterList("d");
+		GameData.letter six = initNextLetterList("m");
+		GameData.letter seven = initNextLetterList("l");
+		GameData.letter eight = initNextLetterList("d");
 			
 		GameObject currentLettersInstance;
 			
@@ -422,16 +422,16 @@ public class GameStateManagr : MonoBehaviour {
 		
 		gameDataRef.gridArray[5,3] = true;
 		
-		currentLettersInstance = Instantiate (fivtyFlt.letterGameObject, letterATop, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [4, 3] = new GameData.letter {score = fivtyFlt.score, name = fivtyFlt.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (six.letterGameObject, letterATop, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [4, 3] = new GameData.letter {score = six.score, name = six.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[4,3] = true;
 		
-		currentLettersInstance = Instantiate (sixtyThd.letterGameObject, letterAAbove, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [3, 3] = new GameData.letter {score = sixtyThd.score, name = sixtyThd.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (seven.letterGameObject, letterAAbove, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [3, 3] = new GameData.letter {score = seven.score, name = seven.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[3,3] = true;
 		
-		currentLettersInstance = Instantiate (sevtyNinth.letterGameObject, letterATopTop, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [2, 3] = new GameData.letter {score = sevtyNinth.score, name = sevtyNinth.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (eight.letterGameObject, letterATopTop, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [2, 3] = new GameData.letter {score = eight.score, name = eight.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[2,3] = true;
 		
 		
@@ -459,8 +459,8 @@ public class GameStateManagr : MonoBehaviour {
 		GameData.letter three = initNextLetterList("x");
 		GameData.letter four = initNextLetterList("j");
 		GameData.letter HorizontalPill = initNextLetterList("<>");
-		GameData.letter sixtyFlt = initNextLetterList("m");
-		GameData.letter sevntyThd = initNextLetterList("d");
+		GameData.letter six = initNextLetterList("m");
+		GameData.letter seven = initNextLetterList("d");
 		
 		
 		gameDataRef.isHorizontalPillTutorialMode = true;
@@ -469,8 +469,8 @@ public class GameStateManagr : MonoBehaviour {
 		
 		
 		//setting letter d at 0,0
-		currentLettersInstance = Instantiate (sevntyThd.letterGameObject, letterOriginD, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [0, 0] = new GameData.letter {score = sevntyThd.score, name = sevntyThd.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (seven.letterGameObject, letterOriginD, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [0, 0] = new GameData.letter {score = seven.score, name = seven.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,0] = true;
 		
 		currentLettersInstance = Instantiate (two.letterGameObject, letterBesideD, Quaternion.identity) as GameObject;
@@ -489,8 +489,8 @@ public class GameStateManagr : MonoBehaviour {
 		gameDataRef.lettersArray [0, 4] = new GameData.letter {score = four.score, name = four.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,4] = true;
 		
-		currentLettersInstance = Instantiate (sixtyFlt.letterGameObject, letterBesideBesideHP, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [0, 5] = new GameData.letter {score = sixtyFlt.score, name = sixtyFlt.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (six.letterGameObject, letterBesideBesideHP, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [0, 5] = new GameData.letter {score = six.score, name = six.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,5] = true;
 		
 		currentLettersInstance = Instantiate (one.letterGameObject, letterBesidetrice, Quaternion.identity) as GameObject;
@@ -528,10 +528,10 @@ public class GameStateManagr : MonoBehaviour {
 		GameData.letter three = initNextLetterList("x");
 		GameData.letter four = initNextLetterList("j");
 		GameData.letter bomb = initNextLetterList("()");
-		GameData.letter sixtyFlt = initNextLetterList("m");
-		GameData.letter sevntyThd = initNextLetterList("d");
-		GameData.letter ninthty = initNextLetterList("h");
-		GameData.letter tvntyFrth = initNextLetterList("e");
+		GameData.letter six = initNextLetterList("m");
+		GameData.letter seven = initNextLetterList("d");
+		GameData.letter eight = initNextLetterList("h");
+		GameData.letter nine = initNextLetterList("e");
 		
 		gameDataRef.isBombTutorialMode = true;
 		
@@ -551,28 +551,28 @@ public class GameStateManagr : MonoBehaviour {
 		gameDataRef.lettersArray [0, 4] = new GameData.letter {score = four.score, name = four.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,4] = true;
 		
-		currentLettersInstance = Instantiate (sevntyThd.letterGameObject, letterBelowG, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [1, 2] = new GameData.letter {score = sevntyThd.score, name = sevntyThd.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (seven.letterGameObject, letterBelowG, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [1, 2] = new GameData.letter {score = seven.score, name = seven.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[1,2] = true;
 		
 		currentLettersInstance = Instantiate (two.letterGameObject, letterBesideG, Quaternion.identity) as GameObject;
 		gameDataRef.lettersArray [0, 3] = new GameData.letter {score = two.score, name = two.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[0,3] = true;
 		
-		currentLettersInstance = Instantiate (sixtyFlt.letterGameObject, letterBesideBomb, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [1, 4] = new GameData.letter {score = sixtyFlt.score, name = sixtyFlt.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (six.letterGameObject, letterBesideBomb, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [1, 4] = new GameData.letter {score = six.score, name = six.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[1,4] = true;
 		
 		currentLettersInstance = Instantiate (one.letterGameObject, letterBelowBelowG, Quaternion.identity) as GameObject;
 		gameDataRef.lettersArray [2, 2] = new GameData.letter {score = one.score, name = one.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[2,2] = true;
 		
-		currentLettersInstance = Instantiate (ninthty.letterGameObject, letterABelowBomb, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [2, 3] = new GameData.letter {score = ninthty.score, name = ninthty.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (eight.letterGameObject, letterABelowBomb, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [2, 3] = new GameData.letter {score = eight.score, name = eight.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[2,3] = true;
 		
-		currentLettersInstance = Instantiate (tvntyFrth.letterGameObject, letterABelowABelowG, Quaternion.identity) as GameObject;
-		gameDataRef.lettersArray [2, 4] = new GameData.letter {score = tvntyFrth.score, name = tvntyFrth.name, letterGameObject = currentLettersInstance};
+		currentLettersInstance = Instantiate (nine.letterGameObject, letterABelowABelowG, Quaternion.identity) as GameObject;
+		gameDataRef.lettersArray [2, 4] = new GameData.letter {score = nine.score, name = nine.name, letterGameObject = currentLettersInstance};
 		gameDataRef.gridArray[2,4] = true;
 		
 		// Same as in the horizontal sequence: only the bomb tutorial flag is left set.

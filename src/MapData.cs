@@ -176,24 +176,24 @@ public class MapData : MonoBehaviour
         {
             statsManager = GameStatsManager.getInstance();
 
-            GameStatsDto localObject = statsManager.fetchGameStats();
+            GameStatsDto gameStats = statsManager.fetchGameStats();
             // The level's score is parsed from the on-screen score text. Only IOException is
             // caught below, so text Convert.ToInt32 cannot parse throws out to the caller. Every
             // new level gets the same highScoresList instance, which this class never fills.
             LevelsDto newLevel = new LevelsDto(newLevelId, Convert.ToInt32(GameStateManagr.managerInstance.gameDataRef.scoreText.text), false, highScoresList);
             // Entries are appended, never replaced, so unlocking the same id twice stores two
             // entries for it.
-            localObject.Levels.Add(newLevel);
+            gameStats.Levels.Add(newLevel);
 
             // The new stats take newLevelId as their first value and empty strings for the next
             // two. Every other value comes from the loaded stats, including the Levels list just
             // extended.
-            GameStatsDto localObject1 = new GameStatsDto(newLevelId, localObject.PlayerFbId,
-                string.Empty, string.Empty, localObject.IsTutorialShowed, localObject.IsVerticalTutorialShowed,
-                localObject.IsHorizontalTutorialShowed, localObject.IsBombTutorialShowed, localObject.AcStats,
-                localObject.Levels, localObject.PlayerLives, localObject.targetDateTime, localObject.WordsCount, localObject.ThreeLetterWordCount, localObject.FourLetterWordCount,
-                localObject.FiveLetterWordCount, localObject.SixLetterWordCount);
-            GameStateManagr.managerInstance.statsManager.saveGameState(localObject1);
+            GameStatsDto newStats = new GameStatsDto(newLevelId, gameStats.PlayerFbId,
+                string.Empty, string.Empty, gameStats.IsTutorialShowed, gameStats.IsVerticalTutorialShowed,
+                gameStats.IsHorizontalTutorialShowed, gameStats.IsBombTutorialShowed, gameStats.AcStats,
+                gameStats.Levels, gameStats.PlayerLives, gameStats.targetDateTime, gameStats.WordsCount, gameStats.ThreeLetterWordCount, gameStats.FourLetterWordCount,
+                gameStats.FiveLetterWordCount, gameStats.SixLetterWordCount);
+            GameStateManagr.managerInstance.statsManager.saveGameState(newStats);
 	    }
         catch (System.IO.IOException e)
         {

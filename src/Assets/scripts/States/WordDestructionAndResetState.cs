@@ -234,9 +234,9 @@ namespace Assets.scripts.States
                     stateManager.levelsRef.isLevelCompleted();
                 }
             }
-            catch (NullReferenceException ex3)
+            catch (NullReferenceException e)
             {
-                Debug.Log("ex3 occurred: " + ex3.ToString());
+                Debug.Log("null while rescanning the grid: " + e.ToString());
             }
             stateManager.gameDataRef.isAnimationRunning = false;
             stateManager.gameDataRef.isBomb = false;
@@ -368,7 +368,7 @@ namespace Assets.scripts.States
         {
             GameData.GridCell startIndex = null;
             GameData.GridCell endIndex = null;
-            string factor = string.Empty;
+            string str = string.Empty;
             // This loop runs exactly once, for the given row; i and Row are the same value
             // throughout.
             for (int i = Row; i <= Row; i++)
@@ -389,13 +389,13 @@ namespace Assets.scripts.States
                             };
                         }
                         // One character a cell, so "()" and "<>" keep the string as long as the run.
-                        factor = factor + stateManager.gameDataRef.lettersArray[i, j].name[0];
+                        str = str + stateManager.gameDataRef.lettersArray[i, j].name[0];
                     }
                     else
                     {
                         // An empty cell closes the current run. Single letters are dropped, and
-                        // startIndex and factor are reset so the next run starts clean.
-                        if (factor.Length > 1)
+                        // startIndex and str are reset so the next run starts clean.
+                        if (str.Length > 1)
                         {
                             endIndex = new GameData.GridCell
                             {
@@ -406,16 +406,16 @@ namespace Assets.scripts.States
                             {
                                 startIndex = startIndex,
                                 endIndex = endIndex,
-                                word = factor
+                                word = str
                             });
                         }
                         startIndex = null;
-                        factor = string.Empty;
+                        str = string.Empty;
                     }
                 }
                 // A run that reaches the last column never meets an empty cell, so it is closed
                 // here with its end at totalColumnsCount.
-                if (factor.Length > 1)
+                if (str.Length > 1)
                 {
                     endIndex = new GameData.GridCell
                     {
@@ -426,10 +426,10 @@ namespace Assets.scripts.States
                     {
                         startIndex = startIndex,
                         endIndex = endIndex,
-                        word = factor
+                        word = str
                     });
                     startIndex = null;
-                    factor = string.Empty;
+                    str = string.Empty;
                 }
             }
 
@@ -467,7 +467,7 @@ namespace Assets.scripts.States
 
         private void fetchAllWordsInColumn(int col)
         {
-            string factor = string.Empty;
+            string str = string.Empty;
             GameData.GridCell startIndex = null;
             GameData.GridCell endIndex = null;
             for (int i = 0; i <= stateManager.gameDataRef.totalRowsCount; i++)
@@ -489,14 +489,14 @@ namespace Assets.scripts.States
                             };
                         }
                         // One character a cell, so "()" and "<>" keep the string as long as the run.
-                        factor += stateManager.gameDataRef.lettersArray[i, j].name[0];
+                        str += stateManager.gameDataRef.lettersArray[i, j].name[0];
                     }
                 }
             }
             // Unlike the row scan, empty cells do not split the column: every occupied letter in
             // the column is joined into one string whose start is the first occupied row and whose
             // end is always the last row.
-            if (factor.Length > 1)
+            if (str.Length > 1)
             {
                 endIndex = new GameData.GridCell
                 {
@@ -507,11 +507,11 @@ namespace Assets.scripts.States
                 {
                     startIndex = startIndex,
                     endIndex = endIndex,
-                    word = factor
+                    word = str
                 });
             }
             startIndex = null;
-            factor = string.Empty;
+            str = string.Empty;
             for (int k = 0; k < words.Count; k++)
             {
                 List<Word> columnCombinations = getColumnCombinations(words[k]);
@@ -532,10 +532,10 @@ namespace Assets.scripts.States
                 // combination of each start offset ends on the run's last row. A run over rows
                 // 6..9 spelling "ABCD" yields ABCD(6-9), ABC(6-8), AB(6-7), BCD(7-9), BC(7-8),
                 // CD(8-9).
-                int num = str.endIndex.rowIndex + 1;
+                int endRow = str.endIndex.rowIndex + 1;
                 for (int j = 0; j < str.word.Length - i - 1; j++)
                 {
-                    num--;
+                    endRow--;
                     string item = str.word.Substring(i, str.word.Length - j - i);
                     list.Add(new Word
                     {
@@ -546,7 +546,7 @@ namespace Assets.scripts.States
                         },
                         endIndex = new GameData.GridCell
                         {
-                            rowIndex = num,
+                            rowIndex = endRow,
                             columnIndex = str.endIndex.columnIndex
                         },
                         word = item
@@ -631,18 +631,18 @@ namespace Assets.scripts.States
                     {
                         for (int k = coms[i].startIndex.columnIndex; k <= coms[i].endIndex.columnIndex; k++)
                         {
-                            bool flag2 = false;
+                            bool isAlreadyExist = false;
                             // A cell shared by a row word and a column word is added only once, so
                             // its letter is scored once in DestroyAndResetLetters.
                             for (int l = 0; l < stateManager.gameDataRef.lettersToDestroyList.Count; l++)
                             {
                                 if (stateManager.gameDataRef.lettersToDestroyList[l].rowIndex == j && stateManager.gameDataRef.lettersToDestroyList[l].columnIndex == k)
                                 {
-                                    flag2 = true;
+                                    isAlreadyExist = true;
                                 }
                             }
                             
-                            if (!flag2)
+                            if (!isAlreadyExist)
                             {
                                 stateManager.gameDataRef.lettersToDestroyList.Add(new GameData.GridCell
                                 {
@@ -711,10 +711,10 @@ namespace Assets.scripts.States
             // columns 2..5 gives CATS(2-5), CAT(2-4), CA(2-3), ATS(3-5), AT(3-4), TS(4-5).
             for (int i = 0; i < str.word.Length - 1; i++)
             {
-                int num = str.endIndex.columnIndex + 1;
+                int endColumn = str.endIndex.columnIndex + 1;
                 for (int j = 0; j < str.word.Length - i - 1; j++)
                 {
-                    num--;
+                    endColumn--;
                     string item = str.word.Substring(i, str.word.Length - j - i);
                     list.Add(new Word
                     {
@@ -726,7 +726,7 @@ namespace Assets.scripts.States
                         endIndex = new GameData.GridCell
                         {
                             rowIndex = str.endIndex.rowIndex,
-                            columnIndex = num
+                            columnIndex = endColumn
                         },
                         word = item
                     });

@@ -279,15 +279,15 @@ namespace Assets.scripts.States
 			List<Word> combs = new List<Word>();
 			
 			for(int i = 0; i < str.word.Length-1; i++){
-				// tempCount starts one past the end column and is decremented before use, so the
+				// endColumn starts one past the end column and is decremented before use, so the
 				// first substring ends at the run's own end column.
-				int tempCount =str.endIndex.columnIndex+1;
+				int endColumn =str.endIndex.columnIndex+1;
 				for(int j= 0; j < str.word.Length-i-1; j++){
-					tempCount--;
+					endColumn--;
 					string tempStr = str.word.Substring(i, str.word.Length-j-i);					
 					combs.Add(new Word() {
 						startIndex = new GameData.GridCell(){rowIndex = str.startIndex.rowIndex,columnIndex = (str.startIndex.columnIndex+i)},
-						endIndex = new GameData.GridCell(){rowIndex = str.endIndex.rowIndex,columnIndex = tempCount},
+						endIndex = new GameData.GridCell(){rowIndex = str.endIndex.rowIndex,columnIndex = endColumn},
 						word = tempStr
 					});
 				}
@@ -344,13 +344,13 @@ namespace Assets.scripts.States
 
 				List<Word> combs = new List<Word>();
 				for(int i = 0; i < str.word.Length-1; i++){
-					int tempCount =str.endIndex.rowIndex+1;
+					int endRow =str.endIndex.rowIndex+1;
 					for(int j= 0; j < str.word.Length-i-1; j++){
-						tempCount--;
+						endRow--;
 						string tempStr = str.word.Substring(i, str.word.Length-j-i);
 						combs.Add(new Word() {
 							startIndex = new GameData.GridCell(){rowIndex = str.startIndex.rowIndex+i,columnIndex = str.startIndex.columnIndex},
-							endIndex = new GameData.GridCell(){rowIndex = tempCount,columnIndex = str.endIndex.columnIndex},
+							endIndex = new GameData.GridCell(){rowIndex = endRow,columnIndex = str.endIndex.columnIndex},
 							word = tempStr
 						});
 					}

@@ -592,7 +592,7 @@ public class GameStateManagr : MonoBehaviour {
 		
 		// Reads exactly 83 six-letter words, so sixLettersWordList must hold at least 83 entries
 		// or this throws. With six letters per word that queues 498 letters before any power-ups.
-		for (int limit = Mathf.CeilToInt(83), i = 0; i < limit; i++) {
+		for (int i = 0; i < 83; i++) {
 			
 			
 			char[] chars = gameDataRef.sixLettersWordList[i].ToCharArray();

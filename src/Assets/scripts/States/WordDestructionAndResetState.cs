@@ -201,11 +201,10 @@ namespace Assets.scripts.States
             int score = Convert.ToInt32(stateManager.gameDataRef.scoreText.text);
             stateManager.gameDataRef.scoreText.text = Convert.ToString(score + (sc * stateManager.gameDataRef.multiplyingFactor));
             Debug.Log("<:<:<: scoreText: " + stateManager.gameDataRef.scoreText.text);
-            tk2dTextMesh tempScre = scorePopup;
             if (stateManager.gameDataRef.multiplyingFactor > 0)
             {
-                tempScre.text = stateManager.levelsRef.getCurrentWord() + ", +" + (sc * stateManager.gameDataRef.multiplyingFactor) + "pts";
-                GameObject.Instantiate(tempScre.gameObject, new Vector3(scoreXAxis, scoreYAxis, -3.0f), Quaternion.identity);
+                scorePopup.text = stateManager.levelsRef.getCurrentWord() + ", +" + (sc * stateManager.gameDataRef.multiplyingFactor) + "pts";
+                GameObject.Instantiate(scorePopup.gameObject, new Vector3(scoreXAxis, scoreYAxis, -3.0f), Quaternion.identity);
             }
             // The multiplier is reset to 1 after every clear, so a bonus factor applies to one
             // destruction only.

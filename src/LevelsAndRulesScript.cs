@@ -277,30 +277,30 @@ public class LevelsAndRulesScript : MonoBehaviour {
 			// The string is the starting remaining count, and the int is the tk2d sprite id shown
 			// beside it. The string must equal the target that the matching check counts down
 			// from.
-			showLetterCountView("3", 21);
+			showLetterCountView("3", SpriteConst.rSprite);
 		}else if(playerLevelId == 39){
 			levelCompletionState = "levelThirtyNineCompletion";	
 			resetTargetViews();
-			showLetterCountView("1", 29);
+			showLetterCountView("1", SpriteConst.zSprite);
 		}else if(playerLevelId == 40){
 			levelCompletionState = "levelFourtyCompletion";	
 			resetTargetViews();
-			showOneWordView("2", 9);
+			showOneWordView("2", SpriteConst.sevenLetterWord);
 		}
 		else if(playerLevelId == 37){
 			levelCompletionState = "levelThirtySevenCompletion";	
 			resetTargetViews();
-			showOneWordView("5", 15);
+			showOneWordView("5", SpriteConst.sixLetterWord);
 		}else if(playerLevelId == 36){
 			levelCompletionState = "levelThirtySixCompletion";	
 			resetTargetViews();
-			showThreeWordView("10", "10", "10", 28, 32, 20);
+			showThreeWordView("10", "10", "10", SpriteConst.threeLetterWord, SpriteConst.fourLetterWord, SpriteConst.fiveLetterWord);
 		}else if(playerLevelId == 35){
 			levelCompletionState = "levelThirtyFiveCompletion";	
 			resetTargetViews();
 			// The two counters are the 3-letter and 4-letter targets. Their sprites are shown in
 			// that order.
-			showTwoWordView("15", "15", 28 , 32);
+			showTwoWordView("15", "15", SpriteConst.threeLetterWord , SpriteConst.fourLetterWord);
 		}else if(playerLevelId == 34){
 			levelCompletionState = "levelThirtyFourCompletion";
 			resetTargetViews();
@@ -310,7 +310,7 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 33){
 			levelCompletionState = "levelThirtyThreeCompletion";	
 			resetTargetViews();
-			showOneWordView("15", 20);
+			showOneWordView("15", SpriteConst.fiveLetterWord);
 		}else if(playerLevelId == 32){
 			levelCompletionState = "levelThirtyTwoCompletion";
 			resetTargetViews();
@@ -318,15 +318,15 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 31){
 			levelCompletionState = "levelThirtyOneCompletion";	
 			resetTargetViews();
-			showLetterCountView("5", 19);
+			showLetterCountView("5", SpriteConst.sSprite);
 		}else if(playerLevelId == 30){
 			levelCompletionState = "levelThirtyCompletion";	
 			resetTargetViews();
-			showLetterCountView("5", 13);
+			showLetterCountView("5", SpriteConst.fSprite);
 		}else if(playerLevelId == 29){
 			levelCompletionState = "levelTwentyNineCompletion";	
 			resetTargetViews();
-			showLetterCountView("5", 10);
+			showLetterCountView("5", SpriteConst.aSprite);
 		}else if(playerLevelId == 28){
 			levelCompletionState = "levelTwentyEightCompletion";	
 			resetTargetViews();
@@ -342,15 +342,15 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 26){
 			levelCompletionState = "levelTwentySixCompletion";	
 			resetTargetViews();
-			showOneWordView("15", 20);
+			showOneWordView("15", SpriteConst.fiveLetterWord);
 		}else if(playerLevelId == 25){
 			levelCompletionState = "levelTwentyFiveCompletion";	
 			resetTargetViews();
-			showOneWordView("20", 32);
+			showOneWordView("20", SpriteConst.fourLetterWord);
 		}else if(playerLevelId == 24){
 			levelCompletionState = "levelTwentyFourCompletion";	
 			resetTargetViews();
-			showOneWordView("20", 28);
+			showOneWordView("20", SpriteConst.threeLetterWord);
 		}else if(playerLevelId == 23){
 			levelCompletionState = "levelTwentyThreeCompletion";	
 			resetTargetViews();
@@ -366,27 +366,27 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 20){
 			levelCompletionState = "levelTwentyCompletion";	
 			resetTargetViews();
-			showLetterCountView("3", 30);
+			showLetterCountView("3", SpriteConst.mSprite);
 		}else if(playerLevelId == 19){
 			levelCompletionState = "levelNineteenCompletion";	
 			resetTargetViews();
-			showLetterCountView("1", 34);
+			showLetterCountView("1", SpriteConst.xSprite);
 		}else if(playerLevelId == 18){
 			levelCompletionState = "levelEighteenCompletion";	
 			resetTargetViews();
-			showOneWordView("1", 9);
+			showOneWordView("1", SpriteConst.sevenLetterWord);
 		}else if(playerLevelId == 17){
 			levelCompletionState = "levelSeventeenCompletion";
 			resetTargetViews();
-			showOneWordView("3", 15);
+			showOneWordView("3", SpriteConst.sixLetterWord);
 		}else if(playerLevelId == 16){
 			levelCompletionState = "levelSixteenCompletion";	
 			resetTargetViews();
-			showThreeWordView("8", "8", "8", 28, 32, 20);
+			showThreeWordView("8", "8", "8", SpriteConst.threeLetterWord, SpriteConst.fourLetterWord, SpriteConst.fiveLetterWord);
 		}else if(playerLevelId == 15){
 			levelCompletionState = "levelFifteenCompletion";	
 			resetTargetViews();
-			showTwoWordView("10", "10", 28 , 32);
+			showTwoWordView("10", "10", SpriteConst.threeLetterWord , SpriteConst.fourLetterWord);
 		}else if(playerLevelId == 14){
 			levelCompletionState = "levelFourteenCompletion";	
 			resetTargetViews();
@@ -394,7 +394,7 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 13){
 			levelCompletionState = "levelThirteenCompletion";	
 			resetTargetViews();
-			showOneWordView("10", 20);
+			showOneWordView("10", SpriteConst.fiveLetterWord);
 		}else if(playerLevelId == 12){
 			levelCompletionState = "levelTwelveCompletion";
 			resetTargetViews();
@@ -402,15 +402,15 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 11){
 			levelCompletionState = "levelElevenCompletion";	
 			resetTargetViews();
-			showLetterCountView("5", 17);
+			showLetterCountView("5", SpriteConst.oSprite);
 		}else if(playerLevelId == 10){
 			levelCompletionState = "levelTenCompletion";	
 			resetTargetViews();
-			showLetterCountView("5", 24);
+			showLetterCountView("5", SpriteConst.bSprite);
 		}else if(playerLevelId == 9){
 			levelCompletionState = "levelNineCompletion";	
 			resetTargetViews();
-			showLetterCountView("5", 31);
+			showLetterCountView("5", SpriteConst.tSprite);
 		}else if(playerLevelId == 8){
 			levelCompletionState = "levelEightCompletion";	
 			resetTargetViews();
@@ -424,15 +424,15 @@ public class LevelsAndRulesScript : MonoBehaviour {
 		}else if(playerLevelId == 6){
 			levelCompletionState = "levelSixCompletion";	
 			resetTargetViews();
-			showOneWordView("15", 32);
+			showOneWordView("15", SpriteConst.fourLetterWord);
 		}else if(playerLevelId == 5){
 			levelCompletionState = "levelFiveCompletion";	
 			resetTargetViews();
-			showOneWordView("10", 32);
+			showOneWordView("10", SpriteConst.fourLetterWord);
 		}else if(playerLevelId == 4){
 			levelCompletionState = "levelFourCompletion";	
 			resetTargetViews();
-			showOneWordView("15", 28);
+			showOneWordView("15", SpriteConst.threeLetterWord);
 		}else if(playerLevelId == 3){
 			levelCompletionState = "levelThreeCompletion";
 			resetTargetViews();
@@ -1215,126 +1215,126 @@ public class LevelsAndRulesScript : MonoBehaviour {
 	public string getLevelTarget(tk2dSprite sprite, tk2dTextMesh targetText)
 	{
 		switch (sprite.spriteId) {
-			case 12:
+			case SpriteConst.levelOneSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 1500";
-			case 14:
+			case SpriteConst.levelTwoSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 2000";
-			case 8:
+			case SpriteConst.levelThreeSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 2500";
-			case 10:
+			case SpriteConst.levelFourSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 15, 3 letter words ";
-			case 11:
+			case SpriteConst.levelFiveSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 10, 4 letter words";
-			case 7:
+			case SpriteConst.levelSixSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 15, 4 letter words";
-			case 20:
+			case SpriteConst.levelSevenSpriteId:
 				formatTargetTextMedium(targetText);
 				return "Reach a score of 1500 in 1:30 seconds";
-			case 4:
+			case SpriteConst.levelEightSpriteId:
 				formatTargetTextMedium(targetText);
 				return "Reach a score of 2000 in 1:30 seconds";
-			case 5:
+			case SpriteConst.levelNineSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 5 words starting with T";
-			case 0:
+			case SpriteConst.levelTenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 5 words starting with B";
-			case 9:
+			case SpriteConst.levelElevenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 5 words starting with O";
-			case 16:
+			case SpriteConst.levelTwelveSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 4000";
-			case 21:
+			case SpriteConst.levelThirteenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 10, 5 letter words";
-			case 6:
+			case SpriteConst.levelFourteenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 5000";
-			case 3:
+			case SpriteConst.levelFifteenSpriteId:
 				formatTargetTextMedium(targetText);
 				return "Collect 10, 3 letter and 4 letter words";
-			case 13:
+			case SpriteConst.levelSixteenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Collect 8, 3 letter, 4 letter and 5 letter words";
-			case 15:
+			case SpriteConst.levelSeventeenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Collect 3 six letter words";
-			case 2:
+			case SpriteConst.levelEighteenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make a seven letter word";
-			case 1:
+			case SpriteConst.levelNineteenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make a word starting with X";
-			case 18:
+			case SpriteConst.levelTwentySpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 3 words starting with M";
-			case 42:
+			case SpriteConst.levelTwentyOneSpriteId:
 				// Sprite 42 is the only case that logs before formatting.
-				Debug.Log("SpriteConst.levelTwentyOneSpriteId: "+42);
+				Debug.Log("SpriteConst.levelTwentyOneSpriteId: "+SpriteConst.levelTwentyOneSpriteId);
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 3000";
-			case 28:
+			case SpriteConst.levelTwentyTwoSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 3500";
-			case 36:
+			case SpriteConst.levelTwentyThreeSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 4000";
-			case 37:
+			case SpriteConst.levelTwentyFourSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 20, 3 letter words ";
-			case 23:
+			case SpriteConst.levelTwentyFiveSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 20, 4 letter words";
-			case 38:
+			case SpriteConst.levelTwentySixSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 15, 5 letter words";
-			case 32:
+			case SpriteConst.levelTwentySevenSpriteId:
 				formatTargetTextMedium(targetText);
 				return "Reach a score of 1000 in 1:30 seconds";
-			case 34:
+			case SpriteConst.levelTwentyEightSpriteId:
 				formatTargetTextMedium(targetText);
 				return "Reach a score of 1500 in 1:30 seconds";
-			case 26:
+			case SpriteConst.levelTwentyNineSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 5 words starting with A";
-			case 39:
+			case SpriteConst.levelThirtySpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 5 words starting with F";
-			case 27:
+			case SpriteConst.levelThirtyOneSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 5 words starting with S";
-			case 41:
+			case SpriteConst.levelThirtyTwoSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 5000";
-			case 35:
+			case SpriteConst.levelThirtyThreeSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 15, 5 letter words";
-			case 33:
+			case SpriteConst.levelThirtyFourSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Reach a score of 6000";
-			case 25:
+			case SpriteConst.levelThirtyFiveSpriteId:
 				formatTargetTextMedium(targetText);
 				return "Collect 15, 3 letter and 4 letter words";
-			case 40:
+			case SpriteConst.levelThirtySixSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Collect 10, 3 letter, 4 letter and 5 letter words";
-			case 24:
+			case SpriteConst.levelThirtySevenSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Collect 5 six letter words";
-			case 29:
+			case SpriteConst.levelFourtySpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 2 seven letter word";
-			case 31:
+			case SpriteConst.levelThirtyNineSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make a word starting with Z";
-			case 30:
+			case SpriteConst.levelThirtyEightSpriteId:
 				formatTargetTextLarge(targetText);
 				return "Make 3 words starting with R";
 			default:

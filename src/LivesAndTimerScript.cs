@@ -46,14 +46,14 @@ public class LivesAndTimerScript : MonoBehaviour
             return;
         }
         // targetDateTime is the second of the day at which every life is back, one life each
-        // 1800 s before it; past midnight the clock starts again at 0.
+        // lifeTimerTime before it; past midnight the clock starts again at 0.
         double nowTime = System.DateTime.Now.Hour * 3600 + System.DateTime.Now.Minute * 60 + System.DateTime.Now.Second;
         double timeLeft = gameStats.targetDateTime - nowTime;
-        if (timeLeft > totalLives * 1800)
+        if (timeLeft > totalLives * GameStateManagr.managerInstance.gameDataRef.lifeTimerTime)
         {
             timeLeft -= 24 * 3600;
         }
-        int missingLives = Mathf.CeilToInt((float)(timeLeft / 1800));
+        int missingLives = Mathf.CeilToInt((float)(timeLeft / GameStateManagr.managerInstance.gameDataRef.lifeTimerTime));
         int livesBack = System.Math.Min(totalLives, totalLives - missingLives);
         if (livesBack > currentLives)
         {
@@ -65,7 +65,7 @@ public class LivesAndTimerScript : MonoBehaviour
         {
             return;
         }
-        int secondsLeft = (int)(timeLeft - (missingLives - 1) * 1800);
+        int secondsLeft = (int)(timeLeft - (missingLives - 1) * GameStateManagr.managerInstance.gameDataRef.lifeTimerTime);
         string nextLife = (secondsLeft / 60) + ":" + (secondsLeft % 60).ToString("00");
         livesBoardTimerText.text = nextLife;
         livesTimerText.text = nextLife;

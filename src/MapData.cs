@@ -44,124 +44,124 @@ public class MapData : MonoBehaviour
         switch (id)
         {
             case 1:
-                levelOne.SetSprite(12);
+                levelOne.SetSprite(SpriteConst.levelOneSpriteId);
                 break;
             case 2:
-                levelTwo.SetSprite(14);
+                levelTwo.SetSprite(SpriteConst.levelTwoSpriteId);
                 break;
             case 3:
-                levelThree.SetSprite(8);
+                levelThree.SetSprite(SpriteConst.levelThreeSpriteId);
                 break;
             case 4:
-                levelFour.SetSprite(10);
+                levelFour.SetSprite(SpriteConst.levelFourSpriteId);
                 break;
             case 5:
-                levelFive.SetSprite(11);
+                levelFive.SetSprite(SpriteConst.levelFiveSpriteId);
                 break;
             case 6:
-                levelSix.SetSprite(7);
+                levelSix.SetSprite(SpriteConst.levelSixSpriteId);
                 break;
             case 7:
-                levelSeven.SetSprite(20);
+                levelSeven.SetSprite(SpriteConst.levelSevenSpriteId);
                 break;
             case 8:
-                levelEight.SetSprite(4);
+                levelEight.SetSprite(SpriteConst.levelEightSpriteId);
                 break;
             case 9:
-                levelNine.SetSprite(5);
+                levelNine.SetSprite(SpriteConst.levelNineSpriteId);
                 break;
             case 10:
-                levelTen.SetSprite(0);
+                levelTen.SetSprite(SpriteConst.levelTenSpriteId);
                 break;
             case 11:
-                levelEleven.SetSprite(9);
+                levelEleven.SetSprite(SpriteConst.levelElevenSpriteId);
                 break;
             case 12:
-                levelTwelve.SetSprite(16);
+                levelTwelve.SetSprite(SpriteConst.levelTwelveSpriteId);
                 break;
             case 13:
-                levelThirteen.SetSprite(21);
+                levelThirteen.SetSprite(SpriteConst.levelThirteenSpriteId);
                 break;
             case 14:
-                levelFourteen.SetSprite(6);
+                levelFourteen.SetSprite(SpriteConst.levelFourteenSpriteId);
                 break;
             case 15:
-                levelFifteen.SetSprite(3);
+                levelFifteen.SetSprite(SpriteConst.levelFifteenSpriteId);
                 break;
             case 16:
-                levelSixteen.SetSprite(13);
+                levelSixteen.SetSprite(SpriteConst.levelSixteenSpriteId);
                 break;
             case 17:
-                levelSeventeen.SetSprite(15);
+                levelSeventeen.SetSprite(SpriteConst.levelSeventeenSpriteId);
                 break;
             case 18:
-                levelEighteen.SetSprite(2);
+                levelEighteen.SetSprite(SpriteConst.levelEighteenSpriteId);
                 break;
             case 19:
-                levelNineteen.SetSprite(1);
+                levelNineteen.SetSprite(SpriteConst.levelNineteenSpriteId);
                 break;
             case 20:
-                levelTwenty.SetSprite(18);
+                levelTwenty.SetSprite(SpriteConst.levelTwentySpriteId);
                 break;
             case 21:
-                levelTwentyOne.SetSprite(42);
+                levelTwentyOne.SetSprite(SpriteConst.levelTwentyOneSpriteId);
                 break;
             case 22:
-                levelTwentyTwo.SetSprite(28);
+                levelTwentyTwo.SetSprite(SpriteConst.levelTwentyTwoSpriteId);
                 break;
             case 23:
-                levelTwentyThree.SetSprite(36);
+                levelTwentyThree.SetSprite(SpriteConst.levelTwentyThreeSpriteId);
                 break;
             case 24:
-                levelTwentyFour.SetSprite(37);
+                levelTwentyFour.SetSprite(SpriteConst.levelTwentyFourSpriteId);
                 break;
             case 25:
-                levelTwentyFive.SetSprite(23);
+                levelTwentyFive.SetSprite(SpriteConst.levelTwentyFiveSpriteId);
                 break;
             case 26:
-                levelTwentySix.SetSprite(38);
+                levelTwentySix.SetSprite(SpriteConst.levelTwentySixSpriteId);
                 break;
             case 27:
-                levelTwentySeven.SetSprite(32);
+                levelTwentySeven.SetSprite(SpriteConst.levelTwentySevenSpriteId);
                 break;
             case 28:
-                levelTwentyEight.SetSprite(34);
+                levelTwentyEight.SetSprite(SpriteConst.levelTwentyEightSpriteId);
                 break;
             case 29:
-                levelTwentyNine.SetSprite(26);
+                levelTwentyNine.SetSprite(SpriteConst.levelTwentyNineSpriteId);
                 break;
             case 30:
-                levelThirty.SetSprite(39);
+                levelThirty.SetSprite(SpriteConst.levelThirtySpriteId);
                 break;
             case 31:
-                levelThirtyOne.SetSprite(27);
+                levelThirtyOne.SetSprite(SpriteConst.levelThirtyOneSpriteId);
                 break;
             case 32:
-                levelThirtyTwo.SetSprite(41);
+                levelThirtyTwo.SetSprite(SpriteConst.levelThirtyTwoSpriteId);
                 break;
             case 33:
-                levelThirtyThree.SetSprite(35);
+                levelThirtyThree.SetSprite(SpriteConst.levelThirtyThreeSpriteId);
                 break;
             case 34:
-                levelThirtyFour.SetSprite(33);
+                levelThirtyFour.SetSprite(SpriteConst.levelThirtyFourSpriteId);
                 break;
             case 35:
-                levelThirtyFive.SetSprite(25);
+                levelThirtyFive.SetSprite(SpriteConst.levelThirtyFiveSpriteId);
                 break;
             case 36:
-                levelThirtySix.SetSprite(40);
+                levelThirtySix.SetSprite(SpriteConst.levelThirtySixSpriteId);
                 break;
             case 37:
-                levelThirtySeven.SetSprite(24);
+                levelThirtySeven.SetSprite(SpriteConst.levelThirtySevenSpriteId);
                 break;
             case 38:
-                levelThirtyEight.SetSprite(30);
+                levelThirtyEight.SetSprite(SpriteConst.levelThirtyEightSpriteId);
                 break;
             case 39:
-                levelThirtyNine.SetSprite(31);
+                levelThirtyNine.SetSprite(SpriteConst.levelThirtyNineSpriteId);
                 break;
             case 40:
-                levelFourty.SetSprite(29);
+                levelFourty.SetSprite(SpriteConst.levelFourtySpriteId);
                 break;
         }
     }

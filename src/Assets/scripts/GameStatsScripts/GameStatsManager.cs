@@ -149,24 +149,24 @@ namespace Assets.scripts.GameStatsScripts
 
             // These are separate ifs, not else-if, so each call asks for every tier reached. A
             // total of 12000 requests both bronze and silver.
-            if (score >= 5000)
+            if (score >= gameConstants.bronzeScore)
             {
                 // high_scorer_Bronz_id
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_HIGH_SCORER_BRONZE");
 
             }
-            if (score >= 10000)
+            if (score >= gameConstants.silverScore)
             {
                 // high_scorer_Silver_id              
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_HIGH_SCORER_SILVER");
             }
-            if (score >= 15000)
+            if (score >= gameConstants.goldScore)
             {
                 // high_scorer_Gold_id
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_HIGH_SCORER_GOLD");
 
             }
-            if (score >= 25000)
+            if (score >= gameConstants.platinumScore)
             {
                 // high_scorer_Platinum_id
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_HIGH_SCORER_PLATINUM");
@@ -174,41 +174,41 @@ namespace Assets.scripts.GameStatsScripts
             }
             
             // Word tiers use the counters on GameStatsDto, not AcStats.
-            if (gameStats.WordsCount >= 100)
+            if (gameStats.WordsCount >= gameConstants.bronzeWordCount)
             {
                 //first_100_words_id
                achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_FIRST_100_WORDS");
             }
-            if (gameStats.WordsCount >= 250)
+            if (gameStats.WordsCount >= gameConstants.silverWordCount)
             {
                 //first_250_words_id
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_FIRST_250_WORDS");
             }
-            if (gameStats.WordsCount >= 500)
+            if (gameStats.WordsCount >= gameConstants.goldWordCount)
             {
                 //first_500_words_id
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_FIRST_500_WORDS");
             }
-            if (gameStats.WordsCount >= 1000)
+            if (gameStats.WordsCount >= gameConstants.platinumWordCount)
             {
                 //first_1000_words_id
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_FIRST_1000_WORDS");
             }
 
             // Each word length has its own threshold: 100, 100, 50 and 10.
-            if (gameStats.ThreeLetterWordCount >= 100)
+            if (gameStats.ThreeLetterWordCount >= gameConstants.triMasterWordCount)
             {
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_THREE_LETTER_WORD_MASTER");
             }
-            if (gameStats.FourLetterWordCount >= 100)
+            if (gameStats.FourLetterWordCount >= gameConstants.tetraMasterWordCount)
             {
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_FOUR_LETTER_WORD_MASTER");
             }
-            if (gameStats.FiveLetterWordCount >= 50)
+            if (gameStats.FiveLetterWordCount >= gameConstants.pentaMasterWordCount)
             {
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_FIVE_LETTER_WORD_MASTER");
             }
-            if (gameStats.SixLetterWordCount >= 10)
+            if (gameStats.SixLetterWordCount >= gameConstants.hexaMasterWordCount)
             {
                 achievementUnlocker.getInstance().unlockAchievement("YOUR_ACHIEVEMENT_ID_SIX_LETTER_WORD_MASTER");
             }

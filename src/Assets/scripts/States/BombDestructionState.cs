@@ -162,8 +162,7 @@ namespace Assets.scripts.States
         /// <summary>
         /// Lists the occupied cells among all eight neighbours of the bomb, each guarded against
         /// the grid edges, and appends the bomb cell itself last. Column edges use 0 and
-        /// totalColumnsCount. The lower row edge is the literal 9, so the grid needs at least ten
-        /// rows.
+        /// totalColumnsCount, row edges 0 and totalRowsCount.
         /// </summary>
         private void initBlockDestroyList()
         {
@@ -235,7 +234,7 @@ namespace Assets.scripts.States
                 }
             }
 
-            if (bombRow < 9)
+            if (bombRow < stateManager.gameDataRef.totalRowsCount)
             {
                 if (stateManager.gameDataRef.gridArray[bombRow + 1, bombColumn] && stateManager.gameDataRef.lettersArray[bombRow + 1, bombColumn] != null)
                 {

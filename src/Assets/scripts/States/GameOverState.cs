@@ -71,7 +71,7 @@ namespace Assets.scripts.States
 				GameStatsDto gameStatsDto = GameStateManagr.managerInstance.statsManager.fetchGameStats();
 				// Each missing life adds 1800 seconds (30 min) of recharge; with lives at 3 after
 				// the decrement, the target is now + 2*1800 = now + 3600.
-				gameStatsDto.targetDateTime = nowTime+(5-lives)*1800;
+				gameStatsDto.targetDateTime = nowTime+(5-lives)*stateManager.gameDataRef.lifeTimerTime;
 				gameStatsDto.PlayerLives = lives;
 				GameStateManagr.managerInstance.statsManager.saveLives(gameStatsDto);
 				GameStateManagr.managerInstance.livesSprite.GetComponent<LivesAndTimerScript>().updateGameStats();

@@ -249,10 +249,10 @@ namespace Assets.scripts.States
                 {
                     int x = stateManager.gameDataRef.lettersToResetList[i].rowIndex;
                     int y = stateManager.gameDataRef.lettersToResetList[i].columnIndex;
-                    // Row 9 is hard-coded as the last row. The letter steps down one row at a time
-                    // until it meets an occupied cell or reaches row 9; moveObjectOneStepDown does
-                    // nothing when the cell below is taken.
-                    while (x + 1 <= 9)
+                    // The letter steps down one row at a time until it meets an occupied cell or
+                    // reaches the last row; moveObjectOneStepDown does nothing when the cell below
+                    // is taken.
+                    while (x + 1 <= stateManager.gameDataRef.totalRowsCount)
                     {//  if there is space available inplace of the destroyed letter, we move the upper letter one step down
 
                         moveObjectOneStepDown(x, y);
@@ -286,13 +286,13 @@ namespace Assets.scripts.States
                 this.scoreXAxis += 0.74f;
 
             }
-            else if (col == 6)
+            else if (col == stateManager.gameDataRef.totalColumnsCount)
             {
                 this.scoreXAxis = stateManager.gameDataRef.lettersArray[row, col].letterGameObject.transform.position.x;
                 this.scoreYAxis = stateManager.gameDataRef.lettersArray[row, col].letterGameObject.transform.position.y;
                 this.scoreXAxis -= 0.74f;
             }
-            else if (row == 9 && col > 3)
+            else if (row == stateManager.gameDataRef.totalRowsCount && col > 3)
             {
                 this.scoreXAxis = stateManager.gameDataRef.lettersArray[row, col].letterGameObject.transform.position.x;
                 this.scoreYAxis = stateManager.gameDataRef.lettersArray[row, col].letterGameObject.transform.position.y;
